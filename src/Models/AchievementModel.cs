@@ -1,0 +1,18 @@
+using System;
+using Norvelia.Core.Shared.Models.Client;
+
+namespace Norvelia.Core.Shared.Models
+{
+    /// <summary>
+    /// Plain serialisable record linking a user's value to an achievement within an application.
+    /// </summary>
+    [Serializable]
+    public class AchievementModel
+    {
+        public string AchievementId;
+        public string ApplicationId;
+        public string UserId;
+        public int GroupId;
+        public int Value;
+    }
+}
