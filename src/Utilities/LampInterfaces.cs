@@ -60,6 +60,7 @@ namespace Norvelia.Core.Shared.Utilities
         Information = 2,
         Warning = 3,
         Error = 4,
-        None = 5
+        Critical = 5,
+        None = 6
     }
 }

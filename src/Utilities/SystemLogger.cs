@@ -3,12 +3,6 @@ using System.Text;
 
 namespace Norvelia.Core.Shared.Utilities
 {
-    public delegate void iAction();
-
-    public delegate void iAction_String(string msg);
-
-    public delegate void iAction_Exception(Exception ex);
-
     /// <summary>
     /// Static logging hub: each level forwards to its subscribed handler only when one exists and
     /// LoggingLevel permits it, otherwise the message is dropped.
