@@ -1,5 +1,4 @@
 using System;
-using Norvelia.Core.Shared.Models.Client;
 
 namespace Norvelia.Core.Shared.Models
 {

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Norvelia.Core.Shared.Models;
 
 namespace Norvelia.Core.Shared.Models.Client
