@@ -34,8 +34,7 @@ namespace Norvelia.Core.Shared.Models.Client
         public ApplicationModel()
         { }
         /// <summary>
-        /// Copies from Application, whose members are not shown here; Accessibility is sent as an
-        /// int, matching AccessibilityOptions.
+        /// Copies from Application; Accessibility is sent as an int, matching AccessibilityOptions.
         /// </summary>
         public ApplicationModel(Application application)
         {
