@@ -474,13 +474,13 @@ namespace Norvelia.Core.Shared.Models.Client
         /// <summary>
         /// An empty user id is used when the caller does not supply one.
         /// </summary>
-        public ContainerModel(Container model, string userId = "")
+        public ContainerModel(Container container, string userId = "")
         {
             UserId = userId;
-            Name = model.Name;
-            Data = model.Data;
-            Type = model.Type;
-            Version = model.Version;
+            Name = container.Name;
+            Data = container.Data;
+            Type = container.Type;
+            Version = container.Version;
         }
 
         [JsonProperty("a")]
